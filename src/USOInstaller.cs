@@ -179,7 +179,7 @@ namespace USOSetup
             // A plain-text internet shortcut, as there is no COM to write a .lnk
             setState(InstallationState.CreatingShortcuts);
             Directory.CreateDirectory(Path.GetDirectoryName(ShortcutPath));
-            File.WriteAllText(ShortcutPath, "[InternetShortcut]\r\nURL=file:///" + Path.Combine(folder, "USO.exe") + "\r\n");
+            File.WriteAllText(ShortcutPath, "[InternetShortcut]\r\nURL=" + new Uri(Path.Combine(folder, "USO.exe")).AbsoluteUri + "\r\n");
 
             // The running setup becomes the uninstaller; File.Copy onto itself would empty it
             setState(InstallationState.CreatingUninstaller);
