@@ -117,6 +117,7 @@ namespace USOSetup
         private void install()
         {
             string folder = InstallationPath;
+            // A folder that isn't stored or can't be created ends the run here
             setState(InstallationState.Preparing);
             Directory.CreateDirectory(folder);
 
@@ -201,6 +202,7 @@ namespace USOSetup
         private void uninstall()
         {
             setState(InstallationState.Uninstalling);
+            // Without a stored folder this throws before anything is removed
             string folder = InstallationPath;
             foreach (string path in Directory.GetFileSystemEntries(folder))
             {
