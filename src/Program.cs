@@ -20,7 +20,7 @@ namespace USOSetup
             if (Environment.GetCommandLineArgs().Contains("/update"))
             {
                 // Copy the setup to temp so he can't be locked
-                if (!System.Diagnostics.Debugger.IsAttached && Application.StartupPath + System.IO.Path.DirectorySeparatorChar != System.IO.Path.GetTempPath())
+                if (!System.Diagnostics.Debugger.IsAttached && !string.Equals(System.IO.Path.GetFullPath(Application.StartupPath + System.IO.Path.DirectorySeparatorChar), System.IO.Path.GetFullPath(System.IO.Path.GetTempPath()), StringComparison.OrdinalIgnoreCase))
                 {
                     // The copy is overwritten on each run. The running exe is never replaced, so
                     // the installer can change or delete the install folder.
@@ -40,7 +40,7 @@ namespace USOSetup
             else if (Environment.GetCommandLineArgs().Contains("/uninstall"))
             {
                 // Copy the setup to temp so he can't be locked
-                if (!System.Diagnostics.Debugger.IsAttached && Application.StartupPath + System.IO.Path.DirectorySeparatorChar != System.IO.Path.GetTempPath())
+                if (!System.Diagnostics.Debugger.IsAttached && !string.Equals(System.IO.Path.GetFullPath(Application.StartupPath + System.IO.Path.DirectorySeparatorChar), System.IO.Path.GetFullPath(System.IO.Path.GetTempPath()), StringComparison.OrdinalIgnoreCase))
                 {
                     System.IO.File.Copy(Application.ExecutablePath, System.IO.Path.GetTempPath() + "\\uso_setup.exe", true);
                     System.Diagnostics.Process.Start(System.IO.Path.GetTempPath() + "\\uso_setup.exe", "/uninstall");
